@@ -38,8 +38,7 @@ public class Movement : MonoBehaviour
 
         if (Input.GetKey(KeyCode.S))
         {
-            // S moves forward like W, because the same sign is used.
-            player.position += player.forward * speed;
+            player.position -= player.forward * speed;
             anim.Play("Running");
         }
 

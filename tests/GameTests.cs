@@ -45,6 +45,14 @@ public class GameTests
     }
 
     [Fact]
+    public void SWalksBack()
+    {
+        Scenes.Run(10, KeyCode.W);
+        Scenes.Run(10, KeyCode.S);
+        AssertPlayerAt(0, 0);
+    }
+
+    [Fact]
     public void SpaceJumpsOnlyWhenGroundedAgainAfterLanding()
     {
         var rb = Get<Rigidbody>("player");

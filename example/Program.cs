@@ -45,13 +45,14 @@ static string Show(Vector3? v) => v is Vector3 p ? $"({p.x:0.##}, {p.y:0.##}, {p
 
 public static class Scenes
 {
+    static Scenes() => Engine.scenes = new[] { "menu", "level", "Win" };
+
     public static void Load(int level)
     {
-        Engine.scenes = new[] { "menu", "level", "Win" };
         Engine.Load(level);
-        if (level == 0)
+        if (Engine.scenes[level] == "menu")
             new GameObject("menu").AddComponent<ButtonManager>();
-        else if (level == 2)
+        else if (Engine.scenes[level] == "Win")
             new GameObject("Win").AddComponent<endScene>();
         else
             Level();

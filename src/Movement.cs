@@ -44,14 +44,13 @@ public class Movement : MonoBehaviour
 
         if (Input.GetKey(KeyCode.D))
         {
-            // Uses fixedDeltaTime inside Update, so the turn per frame is constant; Direction
-            // flips or scales it.
-            transform.Rotate(Vector3.up * angle * Time.fixedDeltaTime * Direction);
+            // Turns angle degrees a second; Direction flips or scales it.
+            transform.Rotate(Vector3.up * angle * Time.deltaTime * Direction);
         }
 
         if (Input.GetKey(KeyCode.A))
         {
-            transform.Rotate(Vector3.down * angle * Time.fixedDeltaTime * Direction);
+            transform.Rotate(Vector3.down * angle * Time.deltaTime * Direction);
         }
         if (Input.GetKeyDown(KeyCode.Space) && isGrounded)
         {

@@ -191,7 +191,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time, deltaTime = 0.02f, fixedDeltaTime = 0.02f;
+        public static float time, deltaTime = 0.02f;
     }
 
     public enum KeyCode { W, A, S, D, F, Space }
